@@ -225,70 +225,70 @@ namespace COM.XmlOperate
         /// </summary>
         public static bool IsRefreshEntrustInfoOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsRefreshEntrustInfo) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsRefreshEntrustInfo]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsRefreshEntrustInfo) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsRefreshEntrustInfo]); }
         }
         /// <summary>
         /// 是否弹出委托确认页面(可换)
         /// </summary>
         public static bool IsShowEntrustConfirmInfoOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsRefreshEnableInfo) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsShowEntrustConfirmInfo]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsShowEntrustConfirmInfo) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsShowEntrustConfirmInfo]); }
         }
         /// <summary>
         /// 是否刷新可用信息
         /// </summary>
         public static bool IsRefreshEnableInfoOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsRefreshEnableInfo) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsRefreshEnableInfo]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsRefreshEnableInfo) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsRefreshEnableInfo]); }
         }
         /// <summary>
         /// 是否委托成功后重置录入框
         /// </summary>
         public static bool IsResetInputAfterEntrustOkOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsResetInputAfterEntrustOk) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsResetInputAfterEntrustOk]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsResetInputAfterEntrustOk) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsResetInputAfterEntrustOk]); }
         }
         /// <summary>
         /// 是否使用数字键盘(连续委托)
         /// </summary>
         public static bool IsUseKeyboardOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsUseKeyboard) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsUseKeyboard]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsUseKeyboard) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsUseKeyboard]); }
         }
         /// <summary>
         /// 是否判断涨跌停(连续委托)
         /// </summary>
         public static bool IsCheckUpDownPriceOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsCheckUpDownPrice) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsCheckUpDownPrice]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsCheckUpDownPrice) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsCheckUpDownPrice]); }
         }
         /// <summary>
         /// 是否加自选(连续委托)
         /// </summary>
         public static bool IsAdd2HqAfterEntrustOkOfContinuous
         {
-            get { return XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsAdd2HqAfterEntrustOk) && (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsAdd2HqAfterEntrustOk]); }
+            get { return XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsAdd2HqAfterEntrustOk) && (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsAdd2HqAfterEntrustOk]); }
         }
         /// <summary>
         /// 委托后是否重置价格
         /// </summary>
         public static bool IsResetPriceAfterEntrustOkOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsResetPrice) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsResetPrice]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsResetPrice) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsResetPrice]); }
         }
         /// <summary>
         /// 委托后是否重置数量
         /// </summary>
         public static bool IsResetAmountAfterEntrustOkOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsResetAmont) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsResetAmont]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsResetAmont) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsResetAmont]); }
         }
         /// <summary>
         /// 是否显示五档行情框
         /// </summary>
         public static bool IsShowFiveQuoterPanelOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsShowFiveQuoterPanel) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsShowFiveQuoterPanel]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsShowFiveQuoterPanel) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsShowFiveQuoterPanel]); }
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace COM.XmlOperate
         /// </summary>
         public static bool IsShowDealDetailPanelOfContinuous
         {
-            get { return !XmlGrobal.OrdRansact.ContainsKey(ContinuousKey_IsShowDealDetailPanel) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsShowDealDetailPanel]); }
+            get { return !XmlGrobal.OrdRansact[tradeSpotSale].ContainsKey(ContinuousKey_IsShowDealDetailPanel) || (XmlGrobal.OrdRansact[tradeSpotSale][ContinuousKey_IsShowDealDetailPanel]); }
         }
         
         #endregion

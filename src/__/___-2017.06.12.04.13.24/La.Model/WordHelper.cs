@@ -131,8 +131,8 @@ namespace COM.XmlOperate
                     }
 
                     System.Diagnostics.Process.Start(physicNewFile);
+                    result = "生成电子协议书成功";
                 }
-                result = "生成电子协议书成功";
             }
             catch (Exception ex)
             {

@@ -50,7 +50,7 @@ namespace COM.XmlOperate
         #endregion
 
         /// <summary> 保存配置xml重新持久化 </summary>
-        public void SaveConfigXml(XmlDocument xmlDoc, string xpath = "UserSettings/DatagridGroup/Group")
+        public void SaveConfigXml(XmlDocument xmlDoc, string xpath = "UserSettings/DatagridGroup")
         {
             try
             {
