@@ -4,6 +4,7 @@ using Xunit;
 
 namespace COM.XmlOperate.Tests
 {
+    [Collection("config files")]
     public class ConfigFileTests : ConfigFiles
     {
         private const string settingsPath = "Config/sys/Resources/SystemSettings.xml";

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Xunit;
 
 namespace COM.XmlOperate.Tests
 {
     /// <summary>
     /// Writes the config files a test needs where the library reads them, and removes them after.
     /// </summary>
-    [Collection("config files")]
     public abstract class ConfigFiles : IDisposable
     {
         private readonly List<string> written = new List<string>();

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace COM.XmlOperate.Tests
 {
+    [Collection("config files")]
     public class DatagridTests : ConfigFiles
     {
         private const string userSettings =

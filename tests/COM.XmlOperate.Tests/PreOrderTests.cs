@@ -7,6 +7,7 @@ using Xunit;
 
 namespace COM.XmlOperate.Tests
 {
+    [Collection("config files")]
     public class PreOrderTests : ConfigFiles
     {
         private const string path = @"Config\user\UserAccount.xml";
@@ -17,9 +18,9 @@ namespace COM.XmlOperate.Tests
         [InlineData("<OperatorList><PreOrders><PreOrder Account=\"u1\">" + oldOrder + "</PreOrder></PreOrders></OperatorList>")]
         [InlineData("<OperatorList><PreOrders><PreOrder Account=\"u2\">" + oldOrder + "</PreOrder></PreOrders></OperatorList>")]
         [InlineData("<OperatorList/>")]
-        public void PreOrdersAreSavedForTheUserAndLoadedAgain(string account)
+        public void PreOrdersAreSavedForTheUserAndLoadedAgain(string userAccountXml)
         {
-            Write(path, account);
+            Write(path, userAccountXml);
 
             object loaded = InClientDomain(() =>
             {
@@ -36,7 +37,7 @@ namespace COM.XmlOperate.Tests
             Assert.Equal(string.Join(",", "600000", "浦发银行", false, "T1", 10.5m, 100, "J1", "0"), loaded);
             XmlDocument saved = DESCryptoService.GetDocument(path);
             Assert.Single(saved.SelectNodes("OperatorList/PreOrders/PreOrder[@Account='u1']/Orders/Order"));
-            Assert.Equal(account.Contains("u2") ? 1 : 0, saved.SelectNodes("OperatorList/PreOrders/PreOrder[@Account='u2']/Orders/Order").Count);
+            Assert.Equal(userAccountXml.Contains("u2") ? 1 : 0, saved.SelectNodes("OperatorList/PreOrders/PreOrder[@Account='u2']/Orders/Order").Count);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using Xunit;
 
 namespace COM.XmlOperate.Tests
 {
+    [Collection("config files")]
     public class T2FuncParaTests : ConfigFiles
     {
         [Fact]

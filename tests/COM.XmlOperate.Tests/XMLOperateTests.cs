@@ -6,6 +6,7 @@ using Xunit;
 
 namespace COM.XmlOperate.Tests
 {
+    [Collection("config files")]
     public class XMLOperateTests : ConfigFiles
     {
         private const string columnsPath = "Config/test/StockColumns.xml";
