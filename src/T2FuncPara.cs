@@ -172,7 +172,7 @@ namespace COM.XmlOperate
             {
                 return;
             }
-            t2paraTree = new LeftLeaningRedBlackTree<int, List<T2ParaModel>>((a, b) => a.CompareTo(b));
+            var tree = new LeftLeaningRedBlackTree<int, List<T2ParaModel>>((a, b) => a.CompareTo(b));
             XmlDocument document = DESCryptoService.GetDocument(Directory.GetCurrentDirectory() + "\\" + xmlPath);
             if (document == null)
             {
@@ -193,7 +193,7 @@ namespace COM.XmlOperate
                     model.Value = pNode.Attributes["Value"].Value;
                     paralist.Add(model);
                 }
-                t2paraTree.Add(id, paralist);
+                tree.Add(id, paralist);
                 
                 switch (name)
                 {
@@ -370,6 +370,7 @@ namespace COM.XmlOperate
                         break;
                 }
             }
+            t2paraTree = tree;
         }
 
     }

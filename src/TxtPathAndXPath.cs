@@ -285,7 +285,7 @@ namespace COM.XmlOperate
         /// <summary>
         /// 删除失败
         /// </summary>
-        public const string strRemoveFail = "RationFail";
+        public const string strRemoveFail = "RemoveFail";
         /// <summary>
         /// 服务器列表中不存在
         /// </summary>

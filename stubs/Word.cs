@@ -72,6 +72,11 @@ namespace Microsoft.Office.Interop.Word
         void ClearFormatting();
     }
 
+    public enum WdSaveOptions
+    {
+        wdDoNotSaveChanges
+    }
+
     public enum WdReplace
     {
         wdReplaceAll

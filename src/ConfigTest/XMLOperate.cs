@@ -238,6 +238,7 @@ namespace COM.XmlOperate
                     root.AppendChild(bs);
                 }
 				doc.Save(pathCrc);
+				ret = true;
 			}
 			catch (Exception exp)
 			{
@@ -464,7 +465,7 @@ namespace COM.XmlOperate
                     foreach (var key in nodes)
                     {
                         XmlElement ele = xmlDoc.CreateElement(key.Key);
-                        ele.InnerXml = key.Value;
+                        ele.InnerText = key.Value;
                         node.AppendChild(ele);
                     }
                 }

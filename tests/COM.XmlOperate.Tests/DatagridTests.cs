@@ -39,8 +39,9 @@ namespace COM.XmlOperate.Tests
 
             helper.UpdataDatagridCol("Trade", "dgHold", new List<ConfigCol>
             {
-                new ConfigCol { Name = "code", Order = 1, Header = "代码", Vis = true, Width = 60, FontFamily = "宋体" },
-                new ConfigCol { Name = "name", Order = 0, Header = "名称", Vis = true, Width = 90, FontFamily = "宋体" }
+                new ConfigCol { Name = "price", Order = 0, Header = "价格", Vis = false, Width = 70, FontFamily = "宋体" },
+                new ConfigCol { Name = "code", Order = 2, Header = "代码", Vis = true, Width = 60, FontFamily = "宋体" },
+                new ConfigCol { Name = "name", Order = 1, Header = "名称", Vis = true, Width = 90, FontFamily = "宋体" }
             });
             helper.SaveConfigXml(doc);
 
@@ -49,6 +50,16 @@ namespace COM.XmlOperate.Tests
             Assert.Equal(new[] { "name", "code" }, grid.GetVisibleColumns().Keys);
             Assert.Equal(60, grid.GetCol("code").Width);
             Assert.Equal(3, grid.GetAllColumns().Count);
+        }
+
+        [Fact]
+        public void GroupsAreReadAtTheGivenXPath()
+        {
+            DatagridColHelper helper = new DatagridColHelper();
+            helper.ReadConfigXml(new HSXmlReader { Document = Load(userSettings.Replace("</DatagridGroup>", "<Group Name=\"Quote\"/></DatagridGroup>")) },
+                "UserSettings/DatagridGroup/Group[@Name='Quote']");
+
+            Assert.Equal(new[] { "Quote" }, helper.LstGroup.Select(a => a.GroupName));
         }
 
         [Fact]

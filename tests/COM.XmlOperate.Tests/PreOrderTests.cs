@@ -28,16 +28,35 @@ namespace COM.XmlOperate.Tests
                 SpotSaleXmlHelper.LoadPreXml();
                 var orders = SpotSaleXmlHelper.GetPreLst("Buy");
                 orders.Clear();
-                orders.Add(new HangPreBuyModel { StockCode = "600000", StockName = "浦发银行", TradeAccount = "T1", OrderPrice = 10.5m, OrderAmount = 100, JqNoInfo = "J1", MarkOrTransfer = "0" });
+                orders.Add(new HangPreBuyModel { StockCode = "600000", StockName = "浦发银行", TradeAccount = "T1", OrderPrice = 10.5m, OrderAmount = 100, JqNoInfo = "J1", JqNumInfo = "5", MarkOrTransfer = "0" });
                 SpotSaleXmlHelper.SavePreXml();
                 SpotSaleXmlHelper.LoadPreXml();
-                return string.Join(";", SpotSaleXmlHelper.GetPreLst("Buy").Select(a => string.Join(",", a.StockCode, a.StockName, a.IsNoName, a.TradeAccount, a.OrderPrice, a.OrderAmount, a.JqNoInfo, a.MarkOrTransfer)));
+                return string.Join(";", SpotSaleXmlHelper.GetPreLst("Buy").Select(a => string.Join(",", a.StockCode, a.StockName, a.IsNoName, a.TradeAccount, a.OrderPrice, a.OrderAmount, a.JqNoInfo, a.JqNumInfo, a.MarkOrTransfer)));
             });
 
-            Assert.Equal(string.Join(",", "600000", "浦发银行", false, "T1", 10.5m, 100, "J1", "0"), loaded);
+            Assert.Equal(string.Join(",", "600000", "浦发银行", false, "T1", 10.5m, 100, "J1", "5", "0"), loaded);
             XmlDocument saved = DESCryptoService.GetDocument(path);
             Assert.Single(saved.SelectNodes("OperatorList/PreOrders/PreOrder[@Account='u1']/Orders/Order"));
             Assert.Equal(userAccountXml.Contains("u2") ? 1 : 0, saved.SelectNodes("OperatorList/PreOrders/PreOrder[@Account='u2']/Orders/Order").Count);
+        }
+
+        [Theory]
+        [InlineData("IsNoName=\"False\" TradeAccount=\"T1\" Price=\"9.5\" Amount=\"200\"", 1)]
+        [InlineData("IsNoName=\"False\" TradeAccount=\"T1\" Price=\"9.5\" Amount=\"two hundred\" MarkOrTransfer=\"1\"", 0)]
+        public void OrdersOfAnOlderOrDamagedFileAreKept(string orderAttributes, int loadedCount)
+        {
+            Write(path, "<OperatorList><PreOrders><PreOrder Account=\"u1\"><Orders Apply=\"Buy\"><Order StockCode=\"000001\" StockName=\"平安银行\" " + orderAttributes + "/></Orders></PreOrder></PreOrders></OperatorList>");
+
+            object loaded = InClientDomain(() =>
+            {
+                GlobalData.UserId = "u1";
+                SpotSaleXmlHelper.LoadPreXml();
+                SpotSaleXmlHelper.SavePreXml();
+                return SpotSaleXmlHelper.GetPreLst("Buy").Count;
+            });
+
+            Assert.Equal(loadedCount, loaded);
+            Assert.Single(DESCryptoService.GetDocument(path).SelectNodes("OperatorList/PreOrders/PreOrder[@Account='u1']/Orders/Order[@StockCode='000001']"));
         }
 
         [Fact]

@@ -308,8 +308,8 @@ namespace COM.XmlOperate
             string str = null;
             MyColumnLayout reader = MyColumnLayout.CreateInstance();
             var t2FuncID = T2FuncPara.GetT2FunctionID(funcID);
-            var grid = reader.FindGroupByName(t2FuncID.ToString()).FindGridByName(datagridName);
-            var colum = grid.ColumnList.FirstOrDefault(t => t.ColName == attr);
+            var grid = reader.FindGroupByName(t2FuncID.ToString())?.FindGridByName(datagridName);
+            var colum = grid?.ColumnList.FirstOrDefault(t => t.ColName == attr);
             if (colum != null)
             {
                 str = colum.ColValue;
@@ -320,7 +320,7 @@ namespace COM.XmlOperate
         public static MyGrid GetGrid(int funcID, string datagridName)
         {
             MyColumnLayout reader = MyColumnLayout.CreateInstance();
-            var grid = reader.FindGroupByName(funcID.ToString()).FindGridByName(datagridName);
+            var grid = reader.FindGroupByName(funcID.ToString())?.FindGridByName(datagridName);
             return grid;
         }
         /// <summary>
@@ -349,7 +349,7 @@ namespace COM.XmlOperate
             MyGrid grid = GetGrid(funcID, datagridName);
             foreach (var item in listAttr)
             {
-                var colum = grid.ColumnList.FirstOrDefault(t => t.ColName == item);
+                var colum = grid?.ColumnList.FirstOrDefault(t => t.ColName == item);
                 if (colum != null)
                 {
                     dic.Add(item, colum.ColValue);
@@ -369,6 +369,10 @@ namespace COM.XmlOperate
             System.Collections.Generic.List<string> dic = new System.Collections.Generic.List<string>();
 
             MyGrid grid = GetGrid(funcID, datagridName);
+            if (grid == null)
+            {
+                return dic;
+            }
             //获取所有列，转换成导出用列信息
             foreach (var colum in grid.ColumnList)
             {

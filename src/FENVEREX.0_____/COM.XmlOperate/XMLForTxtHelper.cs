@@ -144,7 +144,7 @@ namespace COM.XmlOperate
         {
             if (dicTradeAll == null)
             {
-                dicTradeAll = new Dictionary<enumBizType, Dictionary<string, List<Tuple<string, string>>>>();
+                var tradeAll = new Dictionary<enumBizType, Dictionary<string, List<Tuple<string, string>>>>();
                 var hsXmlReader = new HSXmlReader();
                 XmlDocument doc = DESCryptoService.GetDocument(XMLForTxtHelper.tradeContentPath);
                 if (doc == null)
@@ -169,8 +169,9 @@ namespace COM.XmlOperate
                             }
                             dicKeyContent.Add(partName, lstKeyContent);
                         }
-                        dicTradeAll.Add(tradeName, dicKeyContent);
+                        tradeAll.Add(tradeName, dicKeyContent);
                     }
+                    dicTradeAll = tradeAll;
                 }
                 catch (Exception ex)
                 {

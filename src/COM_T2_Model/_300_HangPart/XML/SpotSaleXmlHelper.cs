@@ -170,9 +170,12 @@ namespace COM.XmlOperate
         private const string strjqNum = "JQNum"; 
 
         private const string strMarkOrTransfer = "MarkOrTransfer";
+        /// <summary> 预埋单未能完整读取时为true，此时不回写文件，以免覆盖未读入的预埋单 </summary>
+        private static bool preLoadFailed = false;
         public static void LoadPreXml()
         {
             lstPreEntrust.Clear();
+            preLoadFailed = false;
             HSXmlReader reader = new HSXmlReader();
             try
             {
@@ -200,8 +203,9 @@ namespace COM.XmlOperate
                                 pre.TradeAccount = xor.Attributes[strTradeAccount].Value;
                                 pre.OrderAmount = Convert.ToInt32(xor.Attributes[strAmount].Value);
                                 pre.OrderPrice = Convert.ToDecimal(xor.Attributes[strPrice].Value);
-                                pre.JqNoInfo = Convert.ToString(xor.Attributes[strjqNo].Value);
-                                pre.MarkOrTransfer = (xor.Attributes[strMarkOrTransfer].Value);
+                                pre.JqNoInfo = Convert.ToString(xor.Attributes[strjqNo]?.Value);
+                                pre.JqNumInfo = Convert.ToString(xor.Attributes[strjqNum]?.Value);
+                                pre.MarkOrTransfer = (xor.Attributes[strMarkOrTransfer]?.Value);
                                 lst.Add(pre);
                             }
                             lstPreEntrust.Add(key, lst);
@@ -212,13 +216,14 @@ namespace COM.XmlOperate
             }
             catch (System.Exception ex)
             {
+                preLoadFailed = true;
                 HSUCF.WPF.Core.UcfContext.LogError(ex.ToString());
             }
         }
 
         public static void SavePreXml()
         {
-            if (string.IsNullOrEmpty(GlobalData.UserId))
+            if (string.IsNullOrEmpty(GlobalData.UserId) || preLoadFailed)
             {
                 return;
             }

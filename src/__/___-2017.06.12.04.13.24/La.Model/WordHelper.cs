@@ -131,7 +131,10 @@ namespace COM.XmlOperate
                     }
 
                     System.Diagnostics.Process.Start(physicNewFile);
-                    result = "生成电子协议书成功";
+                    if (blResult)
+                    {
+                        result = "生成电子协议书成功";
+                    }
                 }
             }
             catch (Exception ex)
@@ -361,7 +364,7 @@ namespace COM.XmlOperate
             {
                 if (doc != null)
                 {
-                    object GEO = System.Type.Missing;
+                    object GEO = WdSaveOptions.wdDoNotSaveChanges;
                     object GEO2 = System.Type.Missing;
                     object GEO3 = System.Type.Missing;
                     doc.Close(ref GEO, ref GEO2, ref GEO3);//文档对象.Close（.保存更改/不保存/保存收提示...）    

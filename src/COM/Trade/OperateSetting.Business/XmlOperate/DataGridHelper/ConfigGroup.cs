@@ -91,7 +91,7 @@ namespace COM.XmlOperate
         {
             var item = lstCols.Where(q => q.Vis).ToList();
             Dictionary<string, string> dic_columns = new Dictionary<string, string>();
-            for (int i = 0; i < item.Count; i++)
+            for (int i = 0; i < lstCols.Count; i++)
             {
                 item.ForEach(q =>
                 {

@@ -94,7 +94,7 @@ namespace COM.XmlOperate
         {
             try
             {
-                string xpathHq = "UserSettings/DatagridGroup/Group";// grid配置节点
+                string xpathHq = xpath;// grid配置节点
                 var gridNodes = reader.GetXmlNodeList(xpathHq);
                 foreach (XmlNode node in gridNodes)
                 {
