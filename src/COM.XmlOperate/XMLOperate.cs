@@ -60,32 +60,32 @@ namespace COM.XmlOperate
             if (xmldoc != null)
             {
                 reader.Document = xmldoc;
-                foreach (var node in reader.GetXmlNode(@"Market/RightMenu/Cell", 0).ChildNodes)
+                foreach (XmlNode node in reader.GetXmlNode(@"Market/RightMenu/Cell", 0).ChildNodes)
                 {
-                    rightMenuCellDic.Add(((XmlNode)node).Name, ((XmlNode)node).InnerText);
+                    rightMenuCellDic.Add(node.Name, node.InnerText);
                 }
                 XmlGrobal.GB_RightMenuCell = rightMenuCellDic;
-                foreach (var node in reader.GetXmlNode(@"Market/RightMenu/DelistCell", 0).ChildNodes)
+                foreach (XmlNode node in reader.GetXmlNode(@"Market/RightMenu/DelistCell", 0).ChildNodes)
                 {
-                    delistRightMenuCellDic.Add(((XmlNode)node).Name, ((XmlNode)node).InnerText);
+                    delistRightMenuCellDic.Add(node.Name, node.InnerText);
                 }
                 XmlGrobal.GB_DelistRightMenuCell = delistRightMenuCellDic;
                 //右键
-                foreach (var node in reader.GetXmlNode(@"Market/RightMenu/Header", 0).ChildNodes)
+                foreach (XmlNode node in reader.GetXmlNode(@"Market/RightMenu/Header", 0).ChildNodes)
                 {
-                    headerList.Add(((XmlNode)node).InnerText);
+                    headerList.Add(node.InnerText);
                 }
                 XmlGrobal.GB_RightMenuHeader = headerList;
                 //菜单栏
-                foreach (var node in reader.GetXmlNode(@"Market/MarketMenus", 0).ChildNodes)
+                foreach (XmlNode node in reader.GetXmlNode(@"Market/MarketMenus", 0).ChildNodes)
                 {
-                    marketMenus.Add(((XmlNode)node).Name, ((XmlNode)node).InnerText);
+                    marketMenus.Add(node.Name, node.InnerText);
                 }
                 XmlGrobal.GB_MarketMenus = marketMenus;
                 //映射
-                foreach (var node in reader.GetXmlNode(@"Market/QuotationField", 0).ChildNodes)
+                foreach (XmlNode node in reader.GetXmlNode(@"Market/QuotationField", 0).ChildNodes)
 				{
-					quotfiledMap.Add(((XmlNode)node).Name, ((XmlNode)node).InnerText);
+					quotfiledMap.Add(node.Name, node.InnerText);
 				}
 			}
 			XmlGrobal.GB_MarQuotField = quotfiledMap;
@@ -101,19 +101,19 @@ namespace COM.XmlOperate
             HSXmlReader reader = new HSXmlReader();
             reader.Load(AppDomain.CurrentDomain.BaseDirectory + @"Config\user\block.xml");
             List<BlockInfo> allBlock = new List<BlockInfo>();
-            foreach (var node in reader.GetXmlNode("root", 0).ChildNodes)
+            foreach (XmlNode node in reader.GetXmlNode("root", 0).ChildNodes)
             {
                 BlockInfo master = new BlockInfo();
-                master.Name = ((XmlNode)node).Attributes["label"].Value;
-                master.Level = Convert.ToInt32(((XmlNode)node).Attributes["level"].Value);
-                master.Pcode = ((XmlNode)node).Attributes["pcode"].Value;
-                master.Code = ((XmlNode)node).Attributes["blockcode"].Value;
-                master.Market = ((XmlNode)node).Attributes["market"].Value;
+                master.Name = node.Attributes["label"].Value;
+                master.Level = Convert.ToInt32(node.Attributes["level"].Value);
+                master.Pcode = node.Attributes["pcode"].Value;
+                master.Code = node.Attributes["blockcode"].Value;
+                master.Market = node.Attributes["market"].Value;
 
-                if (((XmlNode)node).ChildNodes != null)
+                if (node.ChildNodes != null)
                 {
                     List<BlockMber> bms = new List<BlockMber>();
-                    foreach (XmlNode nodeMember in ((XmlNode)node).ChildNodes)
+                    foreach (XmlNode nodeMember in node.ChildNodes)
                     {
                         BlockMber bm = new BlockMber();
                         bm.code = nodeMember.Attributes["code"].Value;
@@ -196,11 +196,11 @@ namespace COM.XmlOperate
 			try
 			{
 				doc.Load(pathCrc);
-				foreach (var node in doc.SelectNodes("crcs/crc"))
+				foreach (XmlNode node in doc.SelectNodes("crcs/crc"))
 				{
-					if (((XmlNode)node).Attributes["fileName"].Value == filename)
+					if (node.Attributes["fileName"].Value == filename)
 					{
-						fileCRC = ((XmlNode)node).Attributes["fileCRC"].Value;
+						fileCRC = node.Attributes["fileCRC"].Value;
 						break;
 					}
 				}
@@ -220,12 +220,12 @@ namespace COM.XmlOperate
 			{
 				doc.Load(pathCrc);
 				bool isFind = false;
-				foreach (var node in doc.SelectNodes("crcs/crc"))
+				foreach (XmlNode node in doc.SelectNodes("crcs/crc"))
                 {
-                    if (((XmlNode)node).Attributes["fileName"].Value == filename)
+                    if (node.Attributes["fileName"].Value == filename)
                     {
                         isFind = true;
-                        ((XmlNode)node).Attributes["fileCRC"].Value = crc;
+                        node.Attributes["fileCRC"].Value = crc;
                         break;
                     }
                 }
@@ -290,57 +290,57 @@ namespace COM.XmlOperate
                 #endregion
                
                 var systemNodes = reader.GetXmlNode("UserSettings/Operatesetting/System", 0).ChildNodes;
-                foreach (var node in systemNodes)
+                foreach (XmlNode node in systemNodes)
                 {
-                    operateSystem.Add(((XmlNode)node).Attributes["Name"].Value, ((XmlNode)node).Attributes["Data"].Value);
+                    operateSystem.Add(node.Attributes["Name"].Value, node.Attributes["Data"].Value);
                 }
                 var shortNodes = reader.GetXmlNode("UserSettings/Operatesetting/ShortcutKeys", 0).ChildNodes;
-                foreach (var node in shortNodes)
+                foreach (XmlNode node in shortNodes)
                 {
                     ShortcutKeySet scks = new ShortcutKeySet();
-                    scks.FuncName = ((XmlNode)node).Attributes["FuncName"].Value;
-                    scks.ShortcutKeyName = ((XmlNode)node).Attributes["ShortcutKeyName"].Value;
+                    scks.FuncName = node.Attributes["FuncName"].Value;
+                    scks.ShortcutKeyName = node.Attributes["ShortcutKeyName"].Value;
                     shortcutKeySetList.Add(scks);
                 }
                 var ordChiledNodes = reader.GetXmlNodeList("UserSettings/Operatesetting/Trade/ComSet/TradeSetting");
-                foreach (var node in ordChiledNodes)
+                foreach (XmlNode node in ordChiledNodes)
                 {
                     Dictionary<string, bool> valDic = new Dictionary<string, bool>();
-                    foreach(XmlNode node2 in ((XmlNode)node).ChildNodes)
+                    foreach(XmlNode node2 in node.ChildNodes)
                     {
                         bool valueb = false;
                         bool.TryParse(node2.Attributes["Data"].Value,out valueb);
                         valDic.Add(node2.Attributes["Name"].Value, valueb);
                     }
-                    dicOrderTransactSet.Add(((XmlNode)node).Attributes["Name"].Value, valDic);
+                    dicOrderTransactSet.Add(node.Attributes["Name"].Value, valDic);
                 }
 
                 var keySetChiledNodes = reader.GetXmlNodeList("UserSettings/Operatesetting/Trade/ShortcutKeySet/TradeSetting");
-                foreach (var node in keySetChiledNodes)
+                foreach (XmlNode node in keySetChiledNodes)
                 {
                     Dictionary<string, Key> dicKeys = new Dictionary<string, Key>();
-                    foreach (XmlNode node2 in ((XmlNode)node).ChildNodes)
+                    foreach (XmlNode node2 in node.ChildNodes)
                     {
                         dicKeys.Add(node2.Attributes["FuncName"].Value, (Key)Enum.Parse(typeof(Key), node2.Attributes["ShortcutKeyName"].Value));
                     }
-                    dicTradeKeySet.Add(((XmlNode)node).Attributes["Name"].Value, dicKeys);
+                    dicTradeKeySet.Add(node.Attributes["Name"].Value, dicKeys);
                 }
 
                 var uiKeys = reader.GetXmlNodeList("UserSettings/TradeUI/ShutKeys");
-                foreach (var node in uiKeys)
+                foreach (XmlNode node in uiKeys)
                 {
                     List<TradeKUiKeyModel> uidKeys = new List<TradeKUiKeyModel>();
-                    foreach (XmlNode node2 in ((XmlNode)node).ChildNodes)
+                    foreach (XmlNode node2 in node.ChildNodes)
                     {
                         uidKeys.Add(new TradeKUiKeyModel()
                         {
-                            Name = (node2).Attributes["Name"].Value,
-                            Func = (node2).Attributes["FuncName"].Value,
-                            ID = Convert.ToInt32((node2).Attributes["ID"].Value),
-                            FuncKey = (Key)Enum.Parse(typeof(Key), (node2).Attributes["Key"].Value)
+                            Name = node2.Attributes["Name"].Value,
+                            Func = node2.Attributes["FuncName"].Value,
+                            ID = Convert.ToInt32(node2.Attributes["ID"].Value),
+                            FuncKey = (Key)Enum.Parse(typeof(Key), node2.Attributes["Key"].Value)
                         });
                     }
-                    tradeUIdic.Add(((XmlNode)node).Attributes["Name"].Value, uidKeys);
+                    tradeUIdic.Add(node.Attributes["Name"].Value, uidKeys);
                 }
 
 
@@ -369,17 +369,17 @@ namespace COM.XmlOperate
                 return;
             }
             cr.Document = xmldoc;
-            foreach (var node in cr.GetXmlNode(@"HangDelist/QuotePanel", 0))
+            foreach (XmlNode node in cr.GetXmlNode(@"HangDelist/QuotePanel", 0))
             {
                 List<HangConfig> plate = new List<HangConfig>();
-                string plateCode = ((XmlNode)node).Name;
-                foreach (var quote in ((XmlNode)node).ChildNodes)
+                string plateCode = node.Name;
+                foreach (XmlNode quote in node.ChildNodes)
                 {
                     HangConfig hangInfo = new HangConfig();
-                    hangInfo.Name = ((XmlNode)quote).Attributes["Name"].Value;
-                    hangInfo.Content = ((XmlNode)quote).Attributes["Content"].Value;
-                    hangInfo.Order = Convert.ToInt32(((XmlNode)quote).Attributes["Order"].Value);
-                    hangInfo.Visible = Convert.ToBoolean(((XmlNode)quote).Attributes["Visible"].Value);
+                    hangInfo.Name = quote.Attributes["Name"].Value;
+                    hangInfo.Content = quote.Attributes["Content"].Value;
+                    hangInfo.Order = Convert.ToInt32(quote.Attributes["Order"].Value);
+                    hangInfo.Visible = Convert.ToBoolean(quote.Attributes["Visible"].Value);
                     plate.Add(hangInfo);
                 }
                 plateDic.Add(plateCode, plate);
@@ -495,15 +495,15 @@ namespace COM.XmlOperate
                 cr.Document = xmldoc;
 
                 XmlNode node = cr.GetXmlNode(nodepath, 0);
-                foreach (var node2 in node.ChildNodes)
+                foreach (XmlNode node2 in node.ChildNodes)
                 {
-                    var plate = ((XmlNode)node2).Attributes["Name"].Value;
+                    var plate = node2.Attributes["Name"].Value;
                     List<StockXMLIn> list = new List<StockXMLIn>();
-                    foreach (var node3 in ((XmlNode)node2).ChildNodes)
+                    foreach (XmlNode node3 in node2.ChildNodes)
                     {
                         StockXMLIn xmlin = new StockXMLIn();
-                        xmlin.ProdCode = ((XmlNode)node3).Attributes["ProdCode"].Value;
-                        xmlin.HqTypeCode = ((XmlNode)node3).Attributes["HqTypeCode"].Value;
+                        xmlin.ProdCode = node3.Attributes["ProdCode"].Value;
+                        xmlin.HqTypeCode = node3.Attributes["HqTypeCode"].Value;
                         list.Add(xmlin);
                     }
                     if (!plate.Equals(string.Empty) && !plateDic.ContainsKey(plate))
@@ -528,9 +528,9 @@ namespace COM.XmlOperate
                 cr.Document = xmldoc;
 
                 XmlNode node = cr.GetXmlNode(nodepath, 0);
-                foreach (var node2 in node.ChildNodes)
+                foreach (XmlNode node2 in node.ChildNodes)
                 {
-                    dicMSGConfig.Add(((XmlNode)node2).Name, ((XmlNode)node2).InnerText);
+                    dicMSGConfig.Add(node2.Name, node2.InnerText);
                 }
             }
             return dicMSGConfig;
@@ -853,9 +853,9 @@ namespace COM.XmlOperate
                 HSXmlReader reader = new HSXmlReader();
                 reader.Load(@"HSUCF\H5\MarketMic.xml");
                 var marketNodes = reader.GetXmlNode("root/DicToNo", 0).ChildNodes;
-                foreach (var node in marketNodes)
+                foreach (XmlNode node in marketNodes)
                 {
-                    dic.Add(((XmlNode)node).Attributes["dic"].Value, Convert.ToInt32(((XmlNode)node).Attributes["no"].Value));
+                    dic.Add(node.Attributes["dic"].Value, Convert.ToInt32(node.Attributes["no"].Value));
                 }
             }
             catch (Exception exp)
@@ -935,9 +935,9 @@ namespace COM.XmlOperate
                 }
                 reader.Document = xmldoc;
                 var subnodes = reader.GetXmlNode("SystemSetting/StatusStockList", 0).ChildNodes;
-                foreach(var node in subnodes)
+                foreach(XmlNode node in subnodes)
                 {
-                    statusStocs.Add(((XmlNode)node).Attributes["ProdCode"].Value, ((XmlNode)node).Attributes["Market"].Value);
+                    statusStocs.Add(node.Attributes["ProdCode"].Value, node.Attributes["Market"].Value);
                 }
                 GlobalData.IsTradeGetOnePrice = reader.GetXmlNode("SystemSetting/IsGetOnePrice", 0).InnerText != "0";
                 GlobalData.CanNoName = reader.GetXmlNode("SystemSetting/CanNoName", 0).InnerText != "0";
