@@ -56,7 +56,6 @@ namespace COM.XmlOperate
             byte[] byKey = System.Text.ASCIIEncoding.ASCII.GetBytes(DESCryptoService.Key);
             byte[] byIV = System.Text.ASCIIEncoding.ASCII.GetBytes(DESCryptoService.IV);
             DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
-            int i = cryptoProvider.KeySize;
             MemoryStream ms = new MemoryStream();
             CryptoStream cst = new CryptoStream(ms, cryptoProvider.CreateEncryptor(byKey, byIV), CryptoStreamMode.Write);
             StreamWriter sw = new StreamWriter(cst);

@@ -94,8 +94,7 @@ namespace COM.XmlOperate
         {
             try
             {
-                string xpathHq = xpath;// grid配置节点
-                var gridNodes = reader.GetXmlNodeList(xpathHq);
+                var gridNodes = reader.GetXmlNodeList(xpath);// grid配置节点
                 foreach (XmlNode node in gridNodes)
                 {
                     ConfigGroup configGroup = new ConfigGroup();

@@ -250,7 +250,7 @@ namespace COM.XmlOperate
 
             FrameworkElementFactory frameE = new FrameworkElementFactory(typeof(HsButton));
             frameE.SetValue(HsButton.ContentProperty, bd);
-            frameE.SetValue(HsButton.WidthProperty, (double)item.Width);
+            frameE.SetValue(HsButton.WidthProperty, item.Width);
 
             dt.VisualTree = frameE;
 

@@ -184,8 +184,7 @@ namespace COM.XmlOperate
             byte[] buffer = new byte[inPutString.Length / 2];
             for (int i = 0; i < (inPutString.Length / 2); i++)
             {
-                int num2 = Convert.ToInt32(inPutString.Substring(i * 2, 2), 0x10);
-                buffer[i] = (byte)num2;
+                buffer[i] = (byte)Convert.ToInt32(inPutString.Substring(i * 2, 2), 16);
             }
             provider.Key = Encoding.ASCII.GetBytes(sKey);
             provider.IV = Encoding.ASCII.GetBytes(sKey);
