@@ -89,11 +89,11 @@ namespace COM.XmlOperate
         /// </summary>
         public Dictionary<string, string> GetVisibleColumns()
         {
-            var item = lstCols.Where(q => q.Vis).ToList();
+            var visibleCols = lstCols.Where(q => q.Vis).ToList();
             Dictionary<string, string> dic_columns = new Dictionary<string, string>();
             for (int i = 0; i < lstCols.Count; i++)
             {
-                item.ForEach(q =>
+                visibleCols.ForEach(q =>
                 {
                     if (q.Order == i)
                     {
@@ -108,19 +108,19 @@ namespace COM.XmlOperate
         /// <summary>
         /// 更改列
         /// </summary>
-        internal void ChangeCol(ConfigCol datagrid)
+        internal void ChangeCol(ConfigCol col)
         {
-            ConfigCol configCol = GetCol(datagrid.Name);
+            ConfigCol configCol = GetCol(col.Name);
             if (configCol == null)
             {
-                LstCols.Add(datagrid);
+                LstCols.Add(col);
                 return;
             }
-            configCol.Order = datagrid.Order;
-            configCol.Header = datagrid.Header;
-            configCol.Vis = datagrid.Vis;
-            configCol.Width = datagrid.Width;
-            configCol.FontFamily = datagrid.FontFamily;
+            configCol.Order = col.Order;
+            configCol.Header = col.Header;
+            configCol.Vis = col.Vis;
+            configCol.Width = col.Width;
+            configCol.FontFamily = col.FontFamily;
         }
 
         public ConfigCol GetCol(string name)
@@ -132,9 +132,9 @@ namespace COM.XmlOperate
         {
             return LstCols.FirstOrDefault(a => a.Header == header);
         }
-        internal void AddCol(ConfigCol datagrid)
+        internal void AddCol(ConfigCol col)
         {
-            LstCols.Add(datagrid);
+            LstCols.Add(col);
         }
     }
 

@@ -95,7 +95,7 @@ namespace COM.XmlOperate
                 {
                     if (DecWordFile(physicOldFile, newFile))
                     {
-                        if (ReplaceToExcel( no, dicReplace, physicNewFile) == "")
+                        if (ReplaceToPdf( no, dicReplace, physicNewFile) == "")
                         {
                             result = "生成电子协议书失败";
                         }
@@ -154,7 +154,7 @@ namespace COM.XmlOperate
         {
             try
             {
-                string pwstr = GetFileStream(oldFile);
+                string pwstr = GetFirstParagraph(oldFile);
                 if (pwstr == "")
                     return false;
                 string key = pwstr.Substring(0, 8);
@@ -189,9 +189,9 @@ namespace COM.XmlOperate
             provider.Key = Encoding.ASCII.GetBytes(sKey);
             provider.IV = Encoding.ASCII.GetBytes(sKey);
             MemoryStream stream = new MemoryStream();
-            CryptoStream stream2 = new CryptoStream(stream, provider.CreateDecryptor(), CryptoStreamMode.Write);
-            stream2.Write(buffer, 0, buffer.Length);
-            stream2.FlushFinalBlock();
+            CryptoStream cryptoStream = new CryptoStream(stream, provider.CreateDecryptor(), CryptoStreamMode.Write);
+            cryptoStream.Write(buffer, 0, buffer.Length);
+            cryptoStream.FlushFinalBlock();
             return Encoding.Default.GetString(stream.ToArray());
         }
 
@@ -243,7 +243,7 @@ namespace COM.XmlOperate
         /// </summary>
         /// <param name="fileName"></param>
         /// <returns></returns>
-        static private string GetFileStream(object fileName)
+        static private string GetFirstParagraph(object fileName)
         {
 
             Microsoft.Office.Interop.Word.Document doc = null;
@@ -256,12 +256,12 @@ namespace COM.XmlOperate
 
                 word = Activator.CreateInstance(wordType) as Microsoft.Office.Interop.Word.Application;
 
-                object obj = System.Type.Missing;
-                doc = word.Documents.Open(ref fileName, ref obj,
-                   ref obj, ref obj, ref obj, ref obj,
-                   ref obj, ref obj, ref obj, ref obj,
-                   ref obj, ref obj, ref obj, ref obj,
-                   ref obj, ref obj);
+                object missing = System.Type.Missing;
+                doc = word.Documents.Open(ref fileName, ref missing,
+                   ref missing, ref missing, ref missing, ref missing,
+                   ref missing, ref missing, ref missing, ref missing,
+                   ref missing, ref missing, ref missing, ref missing,
+                   ref missing, ref missing);
                 return doc.Paragraphs[1].Range.Text.Trim();
             }
             catch (Exception)
@@ -272,23 +272,23 @@ namespace COM.XmlOperate
             {
                 if (doc != null)
                 {
-                    object GEO = System.Type.Missing;
-                    object GEO2 = System.Type.Missing;
-                    object GEO3 = System.Type.Missing;
-                    doc.Close(ref GEO, ref GEO2, ref GEO3);//文档对象.Close（.保存更改/不保存/保存收提示...）    
+                    object saveChanges = System.Type.Missing;
+                    object originalFormat = System.Type.Missing;
+                    object routeDocument = System.Type.Missing;
+                    doc.Close(ref saveChanges, ref originalFormat, ref routeDocument);//文档对象.Close（.保存更改/不保存/保存收提示...）    
                 }
 
                 if (word != null)
                 {
-                    object GEO = System.Type.Missing;
-                    object GEO2 = System.Type.Missing;
-                    object GEO3 = System.Type.Missing;
-                    word.Quit(ref GEO, ref GEO2, ref GEO3);//关闭进程
+                    object saveChanges = System.Type.Missing;
+                    object originalFormat = System.Type.Missing;
+                    object routeDocument = System.Type.Missing;
+                    word.Quit(ref saveChanges, ref originalFormat, ref routeDocument);//关闭进程
                 }
             }
         }
 
-        static private string ReplaceToExcel( string flag,
+        static private string ReplaceToPdf( string flag,
                        Dictionary<string, string> dic, string physicNewFile)
         {
 
@@ -319,12 +319,12 @@ namespace COM.XmlOperate
                     }
 
                 }
-                object writeResult = System.Reflection.Missing.Value;
-                doc = word.Documents.Open(ref fileName, ref writeResult,
-                   ref writeResult, ref writeResult, ref writeResult, ref writeResult,
-                   ref writeResult, ref writeResult, ref writeResult, ref writeResult,
-                   ref writeResult, ref writeResult, ref writeResult, ref writeResult,
-                   ref writeResult, ref writeResult);
+                object missing = System.Reflection.Missing.Value;
+                doc = word.Documents.Open(ref fileName, ref missing,
+                   ref missing, ref missing, ref missing, ref missing,
+                   ref missing, ref missing, ref missing, ref missing,
+                   ref missing, ref missing, ref missing, ref missing,
+                   ref missing, ref missing);
 
                 //替换Find的属性设置
                 object replace = WdReplace.wdReplaceAll;
@@ -336,10 +336,10 @@ namespace COM.XmlOperate
                     word.Selection.Find.ClearFormatting();
                     word.Selection.Find.Text = kp.Key;
                     word.Selection.Find.Replacement.Text = kp.Value;
-                    word.Selection.Find.Execute(ref writeResult, ref writeResult, ref writeResult, ref writeResult,
-                                               ref writeResult, ref writeResult, ref writeResult, ref writeResult,
-                                               ref writeResult, ref writeResult, ref replace, ref writeResult,
-                                               ref writeResult, ref writeResult, ref writeResult);
+                    word.Selection.Find.Execute(ref missing, ref missing, ref missing, ref missing,
+                                               ref missing, ref missing, ref missing, ref missing,
+                                               ref missing, ref missing, ref replace, ref missing,
+                                               ref missing, ref missing, ref missing);
 
                 }
                 //另存为PDF
@@ -348,7 +348,7 @@ namespace COM.XmlOperate
                                               WdExportRange.wdExportAllDocument, 1, 1,
                                               WdExportItem.wdExportDocumentContent, false, true,
                                               WdExportCreateBookmarks.wdExportCreateNoBookmarks, true,
-                                              true, false, ref writeResult);
+                                              true, false, ref missing);
                 return physicNewFile;
             }
             catch (System.Threading.ThreadAbortException)
@@ -363,18 +363,18 @@ namespace COM.XmlOperate
             {
                 if (doc != null)
                 {
-                    object GEO = WdSaveOptions.wdDoNotSaveChanges;
-                    object GEO2 = System.Type.Missing;
-                    object GEO3 = System.Type.Missing;
-                    doc.Close(ref GEO, ref GEO2, ref GEO3);//文档对象.Close（.保存更改/不保存/保存收提示...）    
+                    object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+                    object originalFormat = System.Type.Missing;
+                    object routeDocument = System.Type.Missing;
+                    doc.Close(ref saveChanges, ref originalFormat, ref routeDocument);//文档对象.Close（.保存更改/不保存/保存收提示...）    
                 }
 
                 if (word != null)
                 {
-                    object GEO = System.Type.Missing;
-                    object GEO2 = System.Type.Missing;
-                    object GEO3 = System.Type.Missing;
-                    word.Quit(ref GEO, ref GEO2, ref GEO3);//关闭进程
+                    object saveChanges = System.Type.Missing;
+                    object originalFormat = System.Type.Missing;
+                    object routeDocument = System.Type.Missing;
+                    word.Quit(ref saveChanges, ref originalFormat, ref routeDocument);//关闭进程
                 }
             }
 

@@ -150,8 +150,8 @@ namespace COM.XmlOperate
 			try
 			{
 				string mic = XmlGrobal.H5_Server[0].Markets[0].Mic;
-				uint int32 = (String.IsNullOrEmpty(block_Crc) ? 0 : Convert.ToUInt32(block_Crc));
-				fileXML = H5ServiceCaller.GetMsgFile(mic, 0, blockxml, 5 * 1024 * 1024, int32, 5000, "gbk");
+				uint crc = (String.IsNullOrEmpty(block_Crc) ? 0 : Convert.ToUInt32(block_Crc));
+				fileXML = H5ServiceCaller.GetMsgFile(mic, 0, blockxml, 5 * 1024 * 1024, crc, 5000, "gbk");
 			}
 			catch (Exception exp)
 			{
