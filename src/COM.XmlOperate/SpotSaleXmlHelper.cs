@@ -77,7 +77,7 @@ namespace COM.XmlOperate
 
 
         /// <summary>
-        /// 1.使用上下文获得文件菜单栏的列表
+        /// 使用上下文获得文件菜单栏的列表
         /// </summary>
         /// <returns></returns>
         public static List<MenuInfo> GetMenus()
